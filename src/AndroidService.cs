@@ -35,7 +35,6 @@ namespace AndroidWebServices
                 user_obj2.FirstName = u.FirstName;
                 user_obj2.LastName = u.LastName;
                 user_obj2.UserName = u.UserName;
-                user_obj2.Password = u.Password;
                 user_obj2.Mobile = u.Mobile;
                 user_obj2.Address = u.Address;
                 user_obj2.City = u.City;

@@ -125,7 +125,9 @@ namespace AndroidWebServices.Tests
         {
             string uname = Unique();
             int id = SignUp(uname, uname).UId;
-            Assert.Contains(Get<List<User_BO>>("getUserList"), u => u.UId == id && u.UserName == uname);
+            User_BO listed = Get<List<User_BO>>("getUserList").Single(u => u.UId == id);
+            Assert.Equal(uname, listed.UserName);
+            Assert.Null(listed.Password);
             Assert.Equal(uname, Get<User_BO>("getUser/" + id).UserName);
             Assert.Equal("Not Found", Get<User_BO>("getUser/0").FirstName);
         }
