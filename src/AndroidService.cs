@@ -23,25 +23,25 @@ namespace AndroidWebServices
         public List<User_BO> getUserList()
         {   // Retrieve User List
            
-            List<User> userObj = db.Users.ToList();
+            List<User> users = db.Users.ToList();
 
-            List<User_BO> user_obj1 = new List<Models.User_BO>();
-            User_BO user_obj2;
+            List<User_BO> userList = new List<Models.User_BO>();
+            User_BO userObj;
 
-            foreach (User u in userObj)
+            foreach (User u in users)
             {
-                user_obj2 = new User_BO();
-                user_obj2.UId = u.UId;
-                user_obj2.FirstName = u.FirstName;
-                user_obj2.LastName = u.LastName;
-                user_obj2.UserName = u.UserName;
-                user_obj2.Mobile = u.Mobile;
-                user_obj2.Address = u.Address;
-                user_obj2.City = u.City;
-                user_obj1.Add(user_obj2);
+                userObj = new User_BO();
+                userObj.UId = u.UId;
+                userObj.FirstName = u.FirstName;
+                userObj.LastName = u.LastName;
+                userObj.UserName = u.UserName;
+                userObj.Mobile = u.Mobile;
+                userObj.Address = u.Address;
+                userObj.City = u.City;
+                userList.Add(userObj);
             }
 
-            return user_obj1;
+            return userList;
 
         }
 
@@ -53,28 +53,28 @@ namespace AndroidWebServices
 
             List<FindFamily> ff1 = db.FindFamilies.ToList();
 
-            List<FindFamily_BO> ff2 = new List<Models.FindFamily_BO>();
-            FindFamily_BO ff3;
+            List<FindFamily_BO> ffList = new List<Models.FindFamily_BO>();
+            FindFamily_BO ffObj;
 
             foreach (FindFamily ff in ff1)
             {
-                ff3 = new FindFamily_BO();
-                ff3.Id = ff.Id;
-                ff3.FirstName = ff.FirstName;
-                ff3.Color = ff.Color;
-                ff3.Age = ff.Age;
-                ff3.Gender = ff.Gender;
-                ff3.dateTime = ff.dateTime.ToString();
-                ff3.ImageSource = ff.ImageSource;
-                ff3.Detail = ff.Detail;
-                ff3.PlaceWM = ff.PlaceWM;
-                ff3.City = ff.City;
-                ff3.UID = ff.UID;
+                ffObj = new FindFamily_BO();
+                ffObj.Id = ff.Id;
+                ffObj.FirstName = ff.FirstName;
+                ffObj.Color = ff.Color;
+                ffObj.Age = ff.Age;
+                ffObj.Gender = ff.Gender;
+                ffObj.dateTime = ff.dateTime.ToString();
+                ffObj.ImageSource = ff.ImageSource;
+                ffObj.Detail = ff.Detail;
+                ffObj.PlaceWM = ff.PlaceWM;
+                ffObj.City = ff.City;
+                ffObj.UID = ff.UID;
 
-                ff2.Add(ff3);
+                ffList.Add(ffObj);
             }
 
-            return ff2;
+            return ffList;
         }
 
 
@@ -85,28 +85,28 @@ namespace AndroidWebServices
 
             List<FindPerson> fp1 = db.FindPersons.ToList();
 
-            List<FindPerson_BO> fp2 = new List<Models.FindPerson_BO>();
-            FindPerson_BO fp3;
+            List<FindPerson_BO> fpList = new List<Models.FindPerson_BO>();
+            FindPerson_BO fpObj;
 
             foreach (FindPerson fp in fp1)
             {
-                fp3 = new FindPerson_BO();
-                fp3.Id = fp.Id;
-                fp3.FirstName = fp.FirstName;
-                fp3.Color = fp.Color;
-                fp3.Age = fp.Age;
-                fp3.Gender = fp.Gender;
-                fp3.dateTime = fp.dateTime.ToString();
-                fp3.ImageSource = fp.ImageSource;
-                fp3.Detail = fp.Detail;
-                fp3.PlaceWF = fp.PlaceWF;
-                fp3.City = fp.City;
-                fp3.UID = fp.UID;
+                fpObj = new FindPerson_BO();
+                fpObj.Id = fp.Id;
+                fpObj.FirstName = fp.FirstName;
+                fpObj.Color = fp.Color;
+                fpObj.Age = fp.Age;
+                fpObj.Gender = fp.Gender;
+                fpObj.dateTime = fp.dateTime.ToString();
+                fpObj.ImageSource = fp.ImageSource;
+                fpObj.Detail = fp.Detail;
+                fpObj.PlaceWF = fp.PlaceWF;
+                fpObj.City = fp.City;
+                fpObj.UID = fp.UID;
 
-                fp2.Add(fp3);
+                fpList.Add(fpObj);
             }
 
-            return fp2;
+            return fpList;
 
         }
 
