@@ -626,20 +626,15 @@ namespace AndroidWebServices
             }
             else
             {
-                List<FindPerson> fp2;
-
                 if(obj1.FirstName == null)
                 {
                     DateTime d = DateTime.Parse(obj1.dateTime);
-                    fp2 = db.FindPersons.Where(f => f.dateTime >= d).ToList();
+                    fp1 = db.FindPersons.Where(f => f.dateTime >= d).ToList();
                 }else
                 {
                     DateTime d = DateTime.Parse(obj1.dateTime);
-                    fp2 = db.FindPersons.Where(f => f.dateTime >= d || f.FirstName == obj1.FirstName).ToList();
+                    fp1 = db.FindPersons.Where(f => f.dateTime >= d || f.FirstName == obj1.FirstName).ToList();
                 }
-               
-
-                fp1 = fp2;
             }
 
             List<FindPerson_BO> fpList = new List<FindPerson_BO>();
