@@ -115,28 +115,28 @@ namespace AndroidWebServices
         public User_BO checkLogin(string userName, string password)
         {
             User user = new User();
-            User_BO user_Obj1 = new User_BO();
+            User_BO user_Obj = new User_BO();
             try
             {
                 user = db.Users.First(x => x.UserName == userName && x.Password == password);
-                user_Obj1.UId = user.UId;
-                user_Obj1.FirstName = user.FirstName;
-                user_Obj1.LastName = user.LastName;
-                user_Obj1.UserName = user.UserName;
-                user_Obj1.Password = user.Password;
-                user_Obj1.Mobile = user.Mobile;
-                user_Obj1.Address = user.Address;
-                user_Obj1.City = user.City;
+                user_Obj.UId = user.UId;
+                user_Obj.FirstName = user.FirstName;
+                user_Obj.LastName = user.LastName;
+                user_Obj.UserName = user.UserName;
+                user_Obj.Password = user.Password;
+                user_Obj.Mobile = user.Mobile;
+                user_Obj.Address = user.Address;
+                user_Obj.City = user.City;
 
-                return user_Obj1;
+                return user_Obj;
 
             }
             catch (System.InvalidOperationException e)
             {
-                user_Obj1.UId = 0;
-                user_Obj1.FirstName = "Not Found";
+                user_Obj.UId = 0;
+                user_Obj.FirstName = "Not Found";
 
-                return user_Obj1;
+                return user_Obj;
             }
         }
 
